@@ -1,6 +1,5 @@
 // The scene's part and the host's: builds what the scene holds, then a scripted player runs one night.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 realfivenightgameplay night = Scene.Build();
@@ -15,7 +14,7 @@ for (int t = 1; t <= 90 && !night.retry.activeSelf; t++) {
 	case 24: Scene.View(0); break;
 	}
 	Engine.Run(1);
-	Console.WriteLine(t + "s  " + night.campower.text + "  " + night.doorpower.text + "  view: " + night.BG.GetComponent<Renderer>().material.GetTexture("_MainTex").name
+	Console.WriteLine(t + "s  " + night.campower.text + "  " + night.doorpower.text + "  view: " + Scene.Texture(night.BG).name
 		+ "  Freddy seen: " + night.freddy.GetComponent<Renderer>().enabled + "  game over: " + night.retry.activeSelf);
 }
 Engine.Run(1.5f);
@@ -27,14 +26,14 @@ public static class Scene {
 	public static realfivenightgameplay Build() {
 		Engine.Clear();
 		realfivenightgameplay night = new GameObject().AddComponent<realfivenightgameplay>();
-		night.BG = Shown();
-		night.map = Shown();
-		night.staticscreen = Shown();
-		night.door1 = Shown();
-		night.door2 = Shown();
-		night.freddy = Shown();
-		night.retry = Shown();
-		night.quit = Shown();
+		night.BG = WithRenderer();
+		night.map = WithRenderer();
+		night.staticscreen = WithRenderer();
+		night.door1 = WithRenderer();
+		night.door2 = WithRenderer();
+		night.freddy = WithRenderer();
+		night.retry = WithRenderer();
+		night.quit = WithRenderer();
 		night.retry.SetActive(false);
 		night.quit.SetActive(false);
 		night.staticscreen.SetActive(false);
@@ -58,11 +57,14 @@ public static class Scene {
 		return night;
 	}
 
-	static GameObject Shown() {
+	static GameObject WithRenderer() {
 		GameObject shown = new GameObject();
 		shown.AddComponent<Renderer>();
 		return shown;
 	}
+
+	// the texture that a renderer shows
+	public static Texture2D Texture(GameObject shown) { return shown.GetComponent<Renderer>().material.GetTexture("_MainTex"); }
 
 	// what the scene's buttons do: camera 0 lowers the monitor
 	public static void View(int camera) {

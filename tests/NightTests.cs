@@ -10,8 +10,6 @@ public class NightTests {
 
 	public NightTests() { Console.SetOut(ads); }
 
-	static Texture2D Shown(GameObject shown) { return shown.GetComponent<Renderer>().material.GetTexture("_MainTex"); }
-
 	void Routes(params int[] route) {
 		foreach (var rute in new[] { night.myListRute1, night.myListRute2, night.myListRute3, night.myListRute4 }) {
 			rute.Clear();
@@ -41,7 +39,7 @@ public class NightTests {
 		SaveManager.door2closed = false;
 		Engine.Run(0.3f);
 		Assert.Equal(97, SaveManager.doorpower);
-		Assert.Equal(night.myListDoor[1], Shown(night.door1));
+		Assert.Equal(night.myListDoor[1], Scene.Texture(night.door1));
 		Scene.Door1(false);
 		Engine.Run(3);
 		Assert.Equal(100, SaveManager.doorpower);
@@ -49,8 +47,8 @@ public class NightTests {
 		SaveManager.doorpower = 1;
 		Engine.Run(0.3f);
 		Assert.False(SaveManager.door1closed);
-		Assert.Equal(night.myListDoor[0], Shown(night.door1));
-		Assert.Equal(night.myListDoor[2], Shown(night.door2));
+		Assert.Equal(night.myListDoor[0], Scene.Texture(night.door1));
+		Assert.Equal(night.myListDoor[2], Scene.Texture(night.door2));
 	}
 
 	[Fact]
@@ -58,21 +56,21 @@ public class NightTests {
 		Engine.Run(0.05f);
 		Scene.View(3);
 		Engine.Run(0.3f);
-		Assert.Equal(night.myListBG[3], Shown(night.BG));
-		Assert.Equal(night.myListMap[3], Shown(night.map));
+		Assert.Equal(night.myListBG[3], Scene.Texture(night.BG));
+		Assert.Equal(night.myListMap[3], Scene.Texture(night.map));
 		Assert.True(night.staticscreen.activeSelf);
 		Assert.False(night.door1.activeSelf || night.door2.activeSelf);
 		Assert.Equal(99, SaveManager.camerapower);
 		SaveManager.mapdisplayed = false;
 		SaveManager.buttonhaspressed = true;
 		Engine.Run(0.3f);
-		Assert.Equal(night.myListBG[0], Shown(night.BG));
+		Assert.Equal(night.myListBG[0], Scene.Texture(night.BG));
 		Assert.True(night.door1.activeSelf && !night.staticscreen.activeSelf);
 		Assert.Equal(100, SaveManager.camerapower);
 		Scene.View(3);
 		SaveManager.camerapower = 1;
 		Engine.Run(0.3f);
-		Assert.Equal(night.myListBG[0], Shown(night.BG));
+		Assert.Equal(night.myListBG[0], Scene.Texture(night.BG));
 	}
 
 	[Fact]
@@ -95,7 +93,7 @@ public class NightTests {
 		Scene.View(0);
 		Engine.Run(13.5f);
 		Assert.True(night.scream.isPlaying && night.retry.activeSelf && night.quit.activeSelf);
-		Assert.Equal(night.myListBG[0], Shown(night.BG));
+		Assert.Equal(night.myListBG[0], Scene.Texture(night.BG));
 		Assert.DoesNotContain("AdColony", ads.ToString());
 		Engine.Run(1);
 		Assert.Contains("AdColony video ad", ads.ToString());
@@ -134,10 +132,10 @@ public class NightTests {
 	public void StaticFlickers() {
 		staticeffect effect = night.staticscreen.GetComponent<staticeffect>();
 		Engine.Run(0.25f);
-		Assert.Equal(effect.s1, Shown(night.staticscreen));
+		Assert.Equal(effect.s1, Scene.Texture(night.staticscreen));
 		Engine.Run(0.2f);
-		Assert.Equal(effect.s2, Shown(night.staticscreen));
+		Assert.Equal(effect.s2, Scene.Texture(night.staticscreen));
 		Engine.Run(0.2f);
-		Assert.Equal(effect.s1, Shown(night.staticscreen));
+		Assert.Equal(effect.s1, Scene.Texture(night.staticscreen));
 	}
 }
