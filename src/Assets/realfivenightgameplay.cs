@@ -156,7 +156,7 @@ public class realfivenightgameplay : MonoBehaviour {
 			}
 		}
 	}
-	int temp;
+	int adnetwork;
 	void changeBG()//prosedur memperbaharui background 
 	{
 		countermap++;
@@ -169,16 +169,16 @@ public class realfivenightgameplay : MonoBehaviour {
 
 				if(ismmedia){//kondisi ketika setting mmedia. total ada 3 mediator
 
-					temp = Random.Range(0,3);
+					adnetwork = Random.Range(0,3);
 
-				if(temp == 0){
+				if(adnetwork == 0){
 					AdColony.ShowVideoAd ("YOUR_ADCOLONY_ZONE_ID_MONETIZE");
 				}
-				if(temp ==1){
+				if(adnetwork ==1){
 					AppLovin.InitializeSdk ();
 					AppLovin.ShowInterstitial ();
 				}
-				if(temp ==2){
+				if(adnetwork ==2){
 					StartAppWrapper.loadAd();
 					StartAppWrapper.showAd();
 					StartAppWrapper.loadAd();//tanpa ini ad tidak akan mereplace ad previous
